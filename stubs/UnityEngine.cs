@@ -55,9 +55,9 @@ public static class Engine {
 			Routines.Remove(r);
 	}
 
-	internal static void Call(Component c, string method, object arg = null)
+	internal static void Call(Component c, string method, params object[] args)
 	{
-		c.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)?.Invoke(c, arg == null ? null : new[] { arg });
+		c.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)?.Invoke(c, args);
 	}
 }
 
@@ -88,7 +88,7 @@ public class GameObject : Object {
 	public GameObject(string name)
 	{
 		this.name = name;
-		transform = new Transform { gameObject = this, name = name };
+		comps.Add(transform = new Transform { gameObject = this, name = name });
 		Engine.Objects.Add(this);
 	}
 
