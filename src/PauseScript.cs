@@ -105,7 +105,8 @@ public class PauseScript : MonoBehaviour {
 	}
 	IEnumerator restart()
 	{
-		yield return new WaitForSeconds(2);
+		// Die has stopped time, so the wait counts real time.
+		yield return new WaitForSecondsRealtime(2);
 		OnRestartButton();
 	}
 	/// <summary>

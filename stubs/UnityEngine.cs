@@ -163,6 +163,15 @@ public class WaitForSeconds {
 	}
 }
 
+public class WaitForSecondsRealtime : WaitForSeconds {
+
+	public WaitForSecondsRealtime(float time) : base(0)
+	{
+		double due = Engine.RealTime + time;
+		done = () => Engine.RealTime >= due;
+	}
+}
+
 public class Transform : Component {
 
 	public Vector3 position;
