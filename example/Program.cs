@@ -20,26 +20,20 @@ public class Program {
 			Run(line);
 	}
 
-	/// <summary>
-	/// A launch: time runs, and the first scene loads.
-	/// </summary>
+	// A launch: time runs, and the first scene loads.
 	public static void Begin(bool vr)
 	{
 		Vr = vr;
-		Quit = false;
 		Application.quitting += () => Quit = true;
 		SceneManager.Build = Build;
 		Time.timeScale = 1;
 		SceneManager.LoadScene("Title");
 	}
 
-	/// <summary>
-	/// One line of the player's input, then a frame.
-	/// </summary>
+	// One line of the player's input, then a frame.
 	public static void Run(string line)
 	{
 		string[] w = line.Split(' ');
-		GameObject player = GameObject.FindWithTag("Player");
 		switch (w[0])
 		{
 			case "click":
@@ -61,7 +55,7 @@ public class Program {
 				GameObject.Find(w[1])?.SendMessage(w[0] == "enter" ? "OnTriggerEnter" : "OnTriggerExit", GameObject.Find(w.Length > 2 ? w[2] : "Player").GetComponent<Collider>());
 				break;
 			case "move":
-				player.transform.position = new Vector3(float.Parse(w[1]), float.Parse(w[2]), float.Parse(w[3]));
+				GameObject.FindWithTag("Player").transform.position = new Vector3(float.Parse(w[1]), float.Parse(w[2]), float.Parse(w[3]));
 				break;
 			case "wait":
 				for (int frames = (int)System.Math.Round(float.Parse(w[1]) / FrameTime); frames > 1; frames--)
@@ -152,9 +146,7 @@ public class Program {
 		scare.JumpVR = Vr;
 	}
 
-	/// <summary>
-	/// A new object holding the part, placed at x, y, z when they are given.
-	/// </summary>
+	// A new object holding the part, placed at x, y, z when they are given.
 	static T Add<T>(string name, params float[] at) where T : Component
 	{
 		GameObject o = new GameObject(name);

@@ -8,17 +8,14 @@ public class Text : Component {
 	string shown;
 
 	// Prints only when the label changes, since scripts set it every frame.
-	public string text { get => shown; set { if (value != shown) Console.WriteLine(name + " text: " + value); shown = value; } }
+	public string text { set { if (value != shown) Console.WriteLine(name + " text: " + value); shown = value; } }
 }
 
 public class Image : Component {
 
-	bool on = true;
-	Sprite picture;
+	public bool enabled { set => Console.WriteLine(name + " image " + (value ? "shown" : "hidden")); }
 
-	public bool enabled { get => on; set { on = value; Console.WriteLine(name + " image " + (value ? "shown" : "hidden")); } }
-
-	public Sprite sprite { get => picture; set { picture = value; Console.WriteLine(name + " sprite " + value.name); } }
+	public Sprite sprite { set => Console.WriteLine(name + " sprite " + value.name); }
 }
 
 public class Button : Component {

@@ -206,7 +206,7 @@ public static class Time {
 
 	static float scale = 1;
 
-	public static float timeScale { get => scale; set { scale = value; Console.WriteLine("Time scale " + value); } }
+	public static float timeScale { set { scale = value; Console.WriteLine("Time scale " + value); } }
 
 	public static float deltaTime => Engine.Dt * scale;
 }
@@ -309,9 +309,7 @@ public class Collider : Component {
 
 public class CharacterController : Collider {
 
-	float h = 2;
-
-	public float height { get => h; set { h = value; Console.WriteLine(name + " height " + value); } }
+	public float height { set => Console.WriteLine(name + " height " + value); }
 }
 
 public class Rigidbody : Component {
