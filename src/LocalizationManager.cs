@@ -17,12 +17,13 @@ public class LocalizationManager : MonoBehaviour {
 	{
 		instance = this;
 		string[] lines = Resources.Load<TextAsset>("Localization").text.Split('\n');
-		Codes = lines[0].TrimEnd('\r').Split('\t');
 		foreach (string line in lines)
 		{
 			string[] words = line.TrimEnd('\r').Split('\t');
 			Words[words[0]] = words;
 		}
+		// The header line's cells are the language codes, in the same columns as the words.
+		Codes = Words["key"];
 
 		// The stored code is the last one chosen; a first launch is English, the flag LanguageSelection shows
 		// for a missing FlagCount.

@@ -25,7 +25,7 @@ public static class Engine {
 		GameTime += Time.deltaTime;
 		RealTime += dt;
 		Input.Frame();
-		Component[] comps = Objects.Where(o => o.activeSelf).SelectMany(o => o.comps).ToArray();
+		Component[] comps = Object.FindObjectsOfType<Component>();
 		foreach (Component c in comps.Where(c => !c.awake))
 		{
 			c.awake = true;
